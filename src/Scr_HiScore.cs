@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows the final score from the static newscore, which other code is expected to set.
+/// Shows the final score, taken into the static newscore from Scr_Score when the screen starts.
 /// </summary>
 public class Scr_HiScore : MonoBehaviour
 {
@@ -21,6 +21,7 @@ public class Scr_HiScore : MonoBehaviour
 
         GameObject score = GameObject.Find("Score");
         Scr_Score scr_score = score.GetComponent<Scr_Score>();
+        newscore = (int)Scr_Score.score;
     }
 
     // Update is called once per frame

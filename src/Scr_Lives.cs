@@ -15,6 +15,7 @@ public class Scr_Lives : MonoBehaviour
     {
         
         text = GetComponent<Text>();
+        DontDestroyOnLoad(gameObject);
 
         // Awake resets to 3 each time a new instance loads.
         lives = 3;

@@ -41,6 +41,7 @@ public class Scr_Score : MonoBehaviour
     void Awake()
     {
         text = GetComponent<Text>();
+        DontDestroyOnLoad(gameObject);
         score = 0;
 
         multiplier = 0;

@@ -17,6 +17,7 @@ public class Scr_Timer : MonoBehaviour {
 
 	private void Awake() {
 		text = transform.GetComponent<Text>();
+		DontDestroyOnLoad(gameObject);
 		time = 60;
 	}
 
