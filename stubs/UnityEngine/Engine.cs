@@ -98,12 +98,12 @@ namespace UnityEngine
                 body.transform.position += body.velocity * Time.deltaTime;
             }
             List<Collider> colliders = scene.SelectMany(obj => obj.GetComponents<Collider>()).Where(part => part.enabled).ToList();
-            var now = new HashSet<(Collider, Collider)>(
-                from a in colliders
-                from b in colliders
-                where colliders.IndexOf(a) < colliders.IndexOf(b) && a.gameObject != b.gameObject
-                    && Vector3.Distance(a.transform.position, b.transform.position) < a.radius + b.radius
-                select (a, b));
+            var now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < colliders.Count; i++)
+                for (int j = i + 1; j < colliders.Count; j++)
+                    if (colliders[i].gameObject != colliders[j].gameObject
+                        && Vector3.Distance(colliders[i].transform.position, colliders[j].transform.position) < colliders[i].radius + colliders[j].radius)
+                        now.Add((colliders[i], colliders[j]));
             foreach (var pair in now.Except(touching))
                 Contact(pair, "Enter");
             foreach (var pair in touching.Except(now))

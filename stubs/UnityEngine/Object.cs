@@ -178,6 +178,7 @@ namespace UnityEngine
         void Step(IEnumerator routine)
         {
             if (Guard(routine.MoveNext))
+                // WaitForSeconds resumes after that much game time, any other yield on the next frame.
                 routines.Add((routine, Engine.time + (routine.Current is WaitForSeconds wait ? wait.seconds : 0.01)));
         }
 
