@@ -96,7 +96,7 @@ public static class Program
                 Renderer renderer => "renderer" + Off(renderer.enabled),
                 Collider collider => (collider.isTrigger ? "trigger" : "collider") + Off(collider.enabled),
                 Animator animator => "animator" + Off(animator.enabled) + string.Concat(animator.floats.Select(entry => FormattableString.Invariant($" {entry.Key}={entry.Value}"))),
-                AudioSource sound => FormattableString.Invariant($"sound {(sound.isPlaying ? "playing" : "stopped")} volume {sound.volume:0.00}"),
+                AudioSource sound => FormattableString.Invariant($"sound {(sound.isPlaying ? FormattableString.Invariant($"playing at {sound.time:0.00} s") : "stopped")} volume {sound.volume:0.00}"),
                 Camera camera => FormattableString.Invariant($"fov {camera.fieldOfView}"),
                 ScreenOverlay overlay => "overlay" + Off(overlay.enabled),
                 _ => null,
@@ -267,7 +267,7 @@ public static class Program
         driver.spice.AddComponent<Scr_Spicer>();
 
         GameObject blast = Prefab("Blast", "Blast");
-        blast.AddComponent<AudioSource>();
+        blast.AddComponent<AudioSource>().clip = new AudioClip { length = 2 };
         Sphere(blast, 5, true);
         blast.AddComponent<Scr_Blastwave>();
         driver.mis = Prefab("Missile");

@@ -19,11 +19,12 @@ public class Scr_Blastwave : MonoBehaviour
     }
 
     /// <summary>
-    /// Plays the AudioSource and then destroys the object in the same call.
+    /// Plays the AudioSource's clip at the blast's position, so the sound outlives the object, then
+    /// destroys the object.
     /// </summary>
     public void EndBlast() {
         AudioSource au = GetComponent<AudioSource>();
-        au.Play();
+        AudioSource.PlayClipAtPoint(au.clip, transform.position, au.volume);
         Destroy(gameObject);
     }
 

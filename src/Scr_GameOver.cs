@@ -25,9 +25,8 @@ public class Scr_GameOver : MonoBehaviour
     void Update()
     {
 
-        // Held input fires every frame, so Begin and the sound can start repeatedly; touchenabled
-        // is not checked here.
-        if (Input.GetButton("ActA") || Input.GetButton("ActB") || Input.GetButton("ActX") || Input.GetButton("ActY") || Input.GetButton("ActLB") || Input.GetButton("ActRB") || Input.GetKey("space"))
+        // Only the first press counts: touchenabled turns off the input.
+        if (touchenabled && (Input.GetButton("ActA") || Input.GetButton("ActB") || Input.GetButton("ActX") || Input.GetButton("ActY") || Input.GetButton("ActLB") || Input.GetButton("ActRB") || Input.GetKey("space")))
         {
             touchenabled = false;
 

@@ -15,9 +15,8 @@ public class Scr_Title2_Controls : MonoBehaviour {
 
     private void Update() {
 
-        // Holding a button repeats this every frame, starting another Begin coroutine and
-        // restarting the sound each time.
-        if(Input.GetButton("ActA") || Input.GetButton("ActB") || Input.GetButton("ActX") || Input.GetButton("ActY") || Input.GetButton("ActLB") || Input.GetButton("ActRB") || Input.GetKey("space")) {
+        // Only the first press counts: touchenabled turns off the input.
+        if(touchenabled && (Input.GetButton("ActA") || Input.GetButton("ActB") || Input.GetButton("ActX") || Input.GetButton("ActY") || Input.GetButton("ActLB") || Input.GetButton("ActRB") || Input.GetKey("space"))) {
             touchenabled = false;
             rend.enabled = false;
 

@@ -17,9 +17,9 @@ public class Scr_Title_Controls : MonoBehaviour {
 
         anim.SetFloat("par_dream", par_dream);
 
-        // While any listed button is held, par_dream is 1 for the animator and the sound restarts
-        // every frame.
-        if(Input.GetButton("ActA") || Input.GetButton("ActB") || Input.GetButton("ActX") || Input.GetButton("ActY") || Input.GetButton("ActLB") || Input.GetButton("ActRB") || Input.GetKey("space")) {
+        // The first press of any listed button sets par_dream to 1 for the animator and plays the
+        // sound once: touchenabled turns off the input.
+        if(touchenabled && (Input.GetButton("ActA") || Input.GetButton("ActB") || Input.GetButton("ActX") || Input.GetButton("ActY") || Input.GetButton("ActLB") || Input.GetButton("ActRB") || Input.GetKey("space"))) {
             touchenabled = false;
             par_dream = 1f;
             AudioSource audio = GetComponent<AudioSource>();

@@ -21,6 +21,8 @@ public class Jobs
     static string Text(string name) => Find(name).GetComponent<Text>().text;
     static float Float(string name, string parameter) => Find(name).GetComponent<Animator>().floats[parameter];
     static bool Playing(string name) => Find(name).GetComponent<AudioSource>().isPlaying;
+    /// <summary>A sound played once as a button is held, not restarted each frame.</summary>
+    static bool PlayedOnce(string name) => Find(name).GetComponent<AudioSource>().time > 0.05f;
     static Vector3 Velocity(string name) => Find(name).GetComponent<Rigidbody>().velocity;
     static string Scene => SceneManager.GetActiveScene().name;
 
@@ -37,6 +39,7 @@ public class Jobs
         Play("hold space", "run 0.1");
         Assert.Equal(1, Float("Title", "par_dream"));
         Assert.True(Playing("Title"));
+        Assert.True(PlayedOnce("Title"));
         Assert.True(Find("TitleMusic").GetComponent<AudioSource>().volume < 1);
         Play("hold escape", "run 1");
         Assert.True(Engine.quit);
@@ -55,11 +58,12 @@ public class Jobs
         Play("send Captions Cap5");
         Assert.StartsWith("...because the image", Find("Captions").GetComponent<TextMesh>().text);
 
-        Play("hold ActB", "run 0.02", "hold");
+        Play("hold ActB", "run 0.1", "hold");
         Assert.False(Find("Intro").GetComponent<Renderer>().enabled);
         Assert.Empty(Place("Intro").Cast<Transform>());
         Assert.True(Playing("Intro"));
-        Play("run 2.98");
+        Assert.True(PlayedOnce("Intro"));
+        Play("run 2.9");
         Assert.Equal("S-MT_2INTRO", Scene);
         Play("run 0.02");
         Assert.Equal("S-MT_2pt5CUTSCENE1", Scene);
@@ -177,10 +181,11 @@ public class Jobs
         Play("run 0.02");
         Assert.Null(Find("Missile"));
         Assert.NotNull(Find("Blast"));
-        Play("send Blast EndBlast");
-        Assert.True(Playing("Blast"));
-        Play("run 0.02");
+        Play("send Blast EndBlast", "run 0.02");
         Assert.Null(Find("Blast"));
+        Assert.True(Playing("One shot audio"));
+        Play("run 2");
+        Assert.Null(Find("One shot audio"));
 
         Play("send Putin SFX");
         Assert.True(Playing("Putin"));
@@ -434,10 +439,11 @@ public class Jobs
         Play("send Score NewScore2", "run 3", "send Player Die", "run 0.04");
         Assert.Equal("S-MT_4SCORE", Scene);
         Assert.Equal("FINAL 660", Text("HiScore"));
-        Play("hold ActA", "run 0.02", "hold");
+        Play("hold ActA", "run 0.1", "hold");
         Assert.False(Find("GameOver").GetComponent<Text>().enabled);
         Assert.True(Playing("GameOver"));
-        Play("run 2.98");
+        Assert.True(PlayedOnce("GameOver"));
+        Play("run 2.9");
         Assert.Equal("S-MT_4SCORE", Scene);
         Play("run 0.02");
         Assert.Equal("S-MT_1TITLE", Scene);

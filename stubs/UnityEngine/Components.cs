@@ -40,14 +40,36 @@ namespace UnityEngine
 
     public class AudioClip : Object
     {
+        /// <summary>Host surface: the clip's length in seconds.</summary>
+        public float length;
     }
 
+    /// <summary>time is the seconds played since the last Play.</summary>
     public class AudioSource : Behaviour
     {
+        public AudioClip clip;
         public float volume = 1;
         public bool isPlaying;
+        public float time;
 
-        public void Play() => isPlaying = true;
+        public void Play()
+        {
+            isPlaying = true;
+            time = 0;
+        }
+
+        /// <summary>Plays the clip on a new object at the position, removed when the clip ends.</summary>
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1)
+        {
+            var obj = new GameObject("One shot audio");
+            obj.transform.position = position;
+            AudioSource source = obj.AddComponent<AudioSource>();
+            source.clip = clip;
+            source.volume = volume;
+            source.Play();
+            Destroy(obj, clip.length);
+        }
+
         public void Pause() => isPlaying = false;
     }
 

@@ -15,6 +15,7 @@ namespace UnityEngine
         public static bool quit;
         public static double time;
         internal static readonly List<GameObject> doomed = new List<GameObject>();
+        internal static readonly List<(GameObject obj, double when)> later = new List<(GameObject, double)>();
         internal static string activeScene = "", nextScene;
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
@@ -23,6 +24,7 @@ namespace UnityEngine
         {
             scene.Clear();
             touching.Clear();
+            later.Clear();
             Input.held.Clear();
             quit = false;
             time = 0;
@@ -34,11 +36,15 @@ namespace UnityEngine
         public static void Frame()
         {
             time += Time.deltaTime;
+            foreach (AudioSource sound in scene.SelectMany(obj => obj.GetComponents<AudioSource>()).Where(sound => sound.isPlaying))
+                sound.time += Time.deltaTime;
             Each("FixedUpdate");
             Physics();
             Each("Update");
             foreach (MonoBehaviour script in Scripts())
                 script.Resume();
+            doomed.AddRange(later.Where(entry => entry.when <= time + 1e-6).Select(entry => entry.obj));
+            later.RemoveAll(entry => entry.when <= time + 1e-6);
             foreach (GameObject obj in doomed.ToList())
             {
                 obj.transform.parent = null;

@@ -13,6 +13,9 @@ namespace UnityEngine
         /// <summary>Takes effect at the end of the frame, children with their parent.</summary>
         public static void Destroy(GameObject obj) => Engine.doomed.Add(obj);
 
+        /// <summary>Destroys the object at the end of the frame t seconds from now.</summary>
+        public static void Destroy(GameObject obj, float t) => Engine.later.Add((obj, Engine.time + t));
+
         /// <summary>Marks a root object to outlive scene loads.</summary>
         public static void DontDestroyOnLoad(GameObject target) => target.keep = true;
 
