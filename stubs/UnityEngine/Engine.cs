@@ -43,8 +43,8 @@ namespace UnityEngine
             Each("Update");
             foreach (MonoBehaviour script in Scripts())
                 script.Resume();
-            doomed.AddRange(later.Where(entry => entry.when <= time + 1e-6).Select(entry => entry.obj));
-            later.RemoveAll(entry => entry.when <= time + 1e-6);
+            doomed.AddRange(later.Where(entry => Due(entry.when)).Select(entry => entry.obj));
+            later.RemoveAll(entry => Due(entry.when));
             foreach (GameObject obj in doomed.ToList())
             {
                 obj.transform.parent = null;
@@ -64,6 +64,9 @@ namespace UnityEngine
             activeScene = sceneName;
             buildScene?.Invoke(sceneName);
         }
+
+        /// <summary>Whether a moment of game time has come, within rounding.</summary>
+        internal static bool Due(double when) => when <= time + 1e-6;
 
         static void Remove(GameObject obj)
         {

@@ -187,7 +187,7 @@ namespace UnityEngine
 
         internal void Resume()
         {
-            foreach (var due in routines.Where(entry => entry.wake <= Engine.time + 1e-6).ToList())
+            foreach (var due in routines.Where(entry => Engine.Due(entry.wake)).ToList())
             {
                 routines.Remove(due);
                 Step(due.routine);
