@@ -53,13 +53,13 @@ public class Scr_Score : MonoBehaviour
 
         if (!multiply)
         {
-            text.text = string.Empty + score.ToString("f0");
+            text.text = score.ToString("f0");
         }
 
         // The multiplier is shown only while a combo window is open.
         if (multiply)
         {
-            text.text = string.Empty + score.ToString("f0") + " +  x " + multiplier.ToString("f1");
+            text.text = score.ToString("f0") + " +  x " + multiplier.ToString("f1");
         }
 
         // Each threshold grants one life, a life to the player controller, a sound and more time,
