@@ -8,7 +8,6 @@ public class Scr_CaptionsIntro : MonoBehaviour
 {
     void Awake()
     {
-        TextMesh cap1 = GetComponent<TextMesh>();
     }
 
     // Update is called once per frame
