@@ -21,8 +21,8 @@ public class Scr_CaptionsIntro : MonoBehaviour
     /// since TextMesh does no wrapping.
     /// </summary>
     public void Cap1() {
-        TextMesh cap1 = GetComponent<TextMesh>();
-        cap1.text = "The successor to politics " +
+        TextMesh caption = GetComponent<TextMesh>();
+        caption.text = "The successor to politics " +
             "\n will be propaganda...";
 
 
@@ -32,8 +32,8 @@ public class Scr_CaptionsIntro : MonoBehaviour
     /// Overwrites the previous caption rather than appending to it.
     /// </summary>
     public void Cap2() {
-        TextMesh cap1 = GetComponent<TextMesh>();
-        cap1.text = "...not in the sense " +
+        TextMesh caption = GetComponent<TextMesh>();
+        caption.text = "...not in the sense " +
             "\n of a message " +
             "\n or ideology, but " +
             "\n the impact of the " +
@@ -43,16 +43,16 @@ public class Scr_CaptionsIntro : MonoBehaviour
     }
 
     public void Cap3() {
-        TextMesh cap1 = GetComponent<TextMesh>();
-        cap1.text = "So politics will " +
+        TextMesh caption = GetComponent<TextMesh>();
+        caption.text = "So politics will " +
             "\n eventually be " +
             "\n replaced by imagery.";
 
     }
 
     public void Cap4() {
-        TextMesh cap1 = GetComponent<TextMesh>();
-        cap1.text = "The politician will " +
+        TextMesh caption = GetComponent<TextMesh>();
+        caption.text = "The politician will " +
             "\n be only too " +
             "\n happy to abdicate " +
             "\n in favour of " +
@@ -61,8 +61,8 @@ public class Scr_CaptionsIntro : MonoBehaviour
     }
 
     public void Cap5() {
-        TextMesh cap1 = GetComponent<TextMesh>();
-        cap1.text = "...because the image " +
+        TextMesh caption = GetComponent<TextMesh>();
+        caption.text = "...because the image " +
             "\n will be so much " +
             "\n more powerful than " +
             "\n he could ever be.";
