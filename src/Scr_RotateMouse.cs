@@ -63,7 +63,7 @@ public class Scr_RotateMouse : MonoBehaviour
     /// </summary>
     float lifecount = 3;
 
-    bool incasebool;
+    bool dead;
 
     /// <summary>
     /// Shared cooldown flag: any attack clears it and StrikeAgain restores it after 7.5 s.
@@ -277,7 +277,7 @@ public class Scr_RotateMouse : MonoBehaviour
 
             surflock = true;
 
-            incasebool = true;
+            dead = true;
 
             camera.SendMessage("Death");
 
@@ -332,8 +332,8 @@ public class Scr_RotateMouse : MonoBehaviour
 
 
 
-        // incasebool is set only by the fatal collision.
-        if (incasebool)
+        // dead is set only by the fatal collision.
+        if (dead)
         {
             SceneManager.LoadScene("S-MT_4SCORE");
         }
